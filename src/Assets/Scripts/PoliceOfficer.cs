@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class PoliceOfficer : MonoBehaviour {
+	void  Start  (){
+		
+	}
+	void  Update  (){
+		
+	}
+}
