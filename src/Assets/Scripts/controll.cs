@@ -69,10 +69,8 @@ public class controll : MonoBehaviour {
 	void On_JoystickMove(MovingJoystick move){
 		if(move.joystickName == namejos)
 		{
-			float joyPositionx = move.joystickAxis.x;
-			float joyPositiony = move.joystickAxis.y;
-			anim.SetFloat("beg",joyPositiony);
-			anim.SetFloat("left",-joyPositionx);
+			anim.SetFloat("beg",move.joystickAxis.y);
+			anim.SetFloat("left",-move.joystickAxis.x);
 		}
 	}
 	void On_JoystickMoveEnd(MovingJoystick move){

@@ -5,9 +5,7 @@ public class aipos : MonoBehaviour {
 	
 	void  OnTriggerEnter  ( Collider other  ){
 		if (other.tag == "bot") {
-			BotAi k=other.gameObject.GetComponent<BotAi>();
-			int rad=Random.Range(0,spawns.Length);
-			k.spawn=spawns[rad];
+			other.gameObject.GetComponent<BotAi>().spawn=spawns[Random.Range(0,spawns.Length)];
 		}
 	}
 }
