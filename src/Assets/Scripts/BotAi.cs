@@ -6,12 +6,12 @@ public class BotAi : MonoBehaviour {
 	public Animator anim;
 	public GameObject ragboll;
 	GameObject player;
-	bool bit,inst;
+	bool chase,dead;
     public bool IsCop;
     public GameObject killsys;
-	bool beg=true;
-	int hpp=100;
-	float timeee=0.5f;
+	bool walk=true;
+	int health=100;
+	float cooldown=0.5f;
 	// Use this for initialization
 	void Start () {
 		killsys = GameObject.Find ("city");
@@ -22,12 +22,12 @@ public class BotAi : MonoBehaviour {
     {
         if (IsCop)
         {
-            bit = true;
+            chase = true;
             Agent.speed = 4;
             player = GameObject.Find("Player");
             
         }
-        if (bit) {
+        if (chase) {
 			float dist=Vector3.Distance(gameObject.transform.position,player.transform.position);
 			if(dist>0.9f){
 				anim.SetFloat("beg",1);
@@ -35,10 +35,10 @@ public class BotAi : MonoBehaviour {
 			}else{
 				transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(player.transform.position-transform.position),2*Time.deltaTime);
 				
-				timeee-=Time.deltaTime;
-				if(timeee<0){
+				cooldown-=Time.deltaTime;
+				if(cooldown<0){
 					player.BroadcastMessage("hp");
-					timeee=1;
+					cooldown=1;
 					anim.SetFloat("kick",0.3f);
 				}else{
 					anim.SetFloat("kick",0);
@@ -47,7 +47,7 @@ public class BotAi : MonoBehaviour {
 				anim.SetFloat("beg",0);
 			}
 		}else{
-			if(beg){
+			if(walk){
 				anim.SetFloat("beg",1);
 				Agent.SetDestination(spawn.position);
 			}else{
@@ -57,12 +57,12 @@ public class BotAi : MonoBehaviour {
 		}
 	}
 	public void hp () {
-		bit = true;
-		if (!inst) {
-			hpp -= Random.Range (10, 25);
-			if (hpp <= 0) {
+		chase = true;
+		if (!dead) {
+			health -= Random.Range (10, 25);
+			if (health <= 0) {
 				killsys.BroadcastMessage ("kill");
-				inst = true;
+				dead = true;
 				Instantiate (ragboll, Agent.transform.position, Agent.transform.rotation);
 				Destroy (this.gameObject);
 			}
@@ -70,11 +70,11 @@ public class BotAi : MonoBehaviour {
 		}
 	}
 	public void hpt(){
-		hpp -= 200;
+		health -= 200;
 						
-		if (!inst && hpp <= 0) {
+		if (!dead && health <= 0) {
 			killsys.BroadcastMessage ("kill");
-						inst = true;
+						dead = true;
 						Instantiate (ragboll, Agent.transform.position, Agent.transform.rotation);
 						Destroy (this.gameObject);
 			
@@ -83,13 +83,13 @@ public class BotAi : MonoBehaviour {
 	}
 	void  OnTriggerEnter  ( Collider other  ){
 		if (other.tag == "Player") {
-			beg=false;
+			walk=false;
 			player=other.gameObject;
 		}
 	}
 	void  OnTriggerExit  ( Collider other  ){
 		if (other.tag == "Player") {
-			beg=true;
+			walk=true;
 			anim.SetFloat("beg",1);
 		}
 	}

@@ -3,8 +3,8 @@ using UnityEngine;
 public class HealthRegen : MonoBehaviour {
 	public UnityEngine.UI.Text TimerText;
 	public float Progress;
-	int ree;
-	bool rrr=true;
+	int taps;
+	bool showAd=true;
 	public GameObject AdObject;
 	void Start () {
 		AdObject = GameObject.Find ("AdmobVNTISInterstitialObject");
@@ -18,9 +18,9 @@ public class HealthRegen : MonoBehaviour {
 	}
 	void hh(){
 		Progress+=5;
-		ree++;
-		if (rrr && ree> 6) {
-			rrr=false;
+		taps++;
+		if (showAd && taps> 6) {
+			showAd=false;
 			Debug.Log ("ll");
 			AdObject.BroadcastMessage ("inst");
 		}

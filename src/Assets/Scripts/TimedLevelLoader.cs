@@ -1,10 +1,10 @@
 using UnityEngine;
 
 public class TimedLevelLoader : MonoBehaviour {
-	float tim=5;
+	float timer=5;
 	void  Update  (){
-		tim -= Time.deltaTime;
-		if (tim < 0) {
+		timer -= Time.deltaTime;
+		if (timer < 0) {
 			Application.LoadLevel("bol");		
 		}
 	}

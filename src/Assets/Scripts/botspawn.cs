@@ -5,9 +5,9 @@ public class botspawn : MonoBehaviour {
 	public GameObject[] spawns;
 	public int cur=5;
 	void  Start  (){
-		for (int g=0; g<cur; g++) {
-			GameObject bo = Instantiate (bots [Random.Range(0,2)], spawns [Random.Range(0,spawns.Length)].transform.position, transform.rotation) as GameObject;
-			bo.transform.Translate (Vector3.up * 10);
+		for (int i=0; i<cur; i++) {
+			GameObject bot = Instantiate (bots [Random.Range(0,2)], spawns [Random.Range(0,spawns.Length)].transform.position, transform.rotation) as GameObject;
+			bot.transform.Translate (Vector3.up * 10);
 		}
 	}
 	public void spaw () {

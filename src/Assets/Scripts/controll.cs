@@ -11,7 +11,7 @@ public class controll : MonoBehaviour {
 	public int Health=100;
 	GameObject bot;
 	public AudioClip HitSound;
-	float timeee=0.4f;
+	float cooldown=0.4f;
 	public UnityEngine.UI.Text HpText;
 	public GameObject root;
 	public GameObject[] StateObjects;
@@ -42,8 +42,8 @@ public class controll : MonoBehaviour {
 		kick=0.2f;
 		if (bot!=null) {
 			audio.PlayOneShot (HitSound);
-			if (timeee<0) {
-				timeee=0.4f;
+			if (cooldown<0) {
+				cooldown=0.4f;
 				bot.BroadcastMessage ("hp");
 			}
 		}
@@ -60,7 +60,7 @@ public class controll : MonoBehaviour {
 	}
 	void Update(){
 		HpText.text=Health+" hp";
-		timeee-=Time.deltaTime;
+		cooldown-=Time.deltaTime;
 		if (kick>0) {
 			kick-=Time.deltaTime;
 			anim.SetFloat ("kick",kick);

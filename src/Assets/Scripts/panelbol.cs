@@ -1,10 +1,10 @@
 using UnityEngine;
 
 public class destr : MonoBehaviour {
-	float tim=6;
+	float timer=6;
 	void  Update  (){
-		tim -= Time.deltaTime;
-		if (tim < 0) {
+		timer -= Time.deltaTime;
+		if (timer < 0) {
 			GameObject city = GameObject.Find ("city");
 			city.BroadcastMessage ("spaw");
 			Destroy (this.gameObject);		
