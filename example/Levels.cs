@@ -19,7 +19,7 @@ public static class Levels {
 		b.anim = g.AddComponent<Animator> ();
 		g.AddComponent<Collider> ();
 		b.ragboll = Go ("ragdoll", active: false);
-		b.ragboll.AddComponent<destr> ();
+		b.ragboll.AddComponent<BotRespawn> ();
 		b.spawn = Go ().transform;
 		return b;
 	}
@@ -37,9 +37,9 @@ public static class Levels {
 		return s;
 	}
 
-	public static controll Player () {
+	public static PlayerControl Player () {
 		var g = Go ("Player", "Player");
-		var p = g.AddComponent<controll> ();
+		var p = g.AddComponent<PlayerControl> ();
 		p.namejos = "move";
 		p.anim = g.AddComponent<Animator> ();
 		g.AddComponent<AudioSource> ();
@@ -51,7 +51,7 @@ public static class Levels {
 	}
 
 	// A car, with its entry and run-over triggers, and the level's VehicleEntry.
-	public static carcontt Car (controll player) {
+	public static CarEntryTrigger Car (PlayerControl player) {
 		var e = Add<VehicleEntry> ();
 		e.EnterButton = Go (active: false);
 		e.butex = Go (active: false);
@@ -65,7 +65,7 @@ public static class Levels {
 		g.AddComponent<Rigidbody> ();
 		g.AddComponent<Collider> ();
 		g.AddComponent<HitSpeedTrigger> ().cart = car;
-		var c = g.AddComponent<carcontt> ();
+		var c = g.AddComponent<CarEntryTrigger> ();
 		e.cont = c.car = car;
 		c.EntryZone = e;
 		c.exeet = Go ();

@@ -175,7 +175,7 @@ public class Jobs {
 
 	[Fact]
 	public void WaypointSendsABotOn () {
-		var w = Add<aipos> ();
+		var w = Add<Waypoint> ();
 		w.spawns = new[] { Go ().transform, Go ().transform };
 		var b = Bot ("bot");
 		Tap (w, "OnTriggerEnter", Body ("Player"));
@@ -219,7 +219,7 @@ public class Jobs {
 	[Fact]
 	public void RagdollRespawnsABotAfterSixSeconds () {
 		City (0);
-		var r = Add<destr> ();
+		var r = Add<BotRespawn> ();
 		Engine.Frame (5.9f);
 		Assert.True (r);
 		Engine.Frame (0.2f);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class aipos : MonoBehaviour {
+public class Waypoint : MonoBehaviour {
 	public Transform[] spawns;
 	
 	void  OnTriggerEnter  ( Collider other  ){

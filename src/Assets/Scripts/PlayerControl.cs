@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class controll : MonoBehaviour {
+public class PlayerControl : MonoBehaviour {
     public Transform maxX;
     public Transform minX;
     public Transform maxZ;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class carcontt : MonoBehaviour {
+public class CarEntryTrigger : MonoBehaviour {
 	public CarControllerV2 car;
 	public VehicleEntry EntryZone;
 	public GameObject exeet;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class destr : MonoBehaviour {
+public class BotRespawn : MonoBehaviour {
 	float timer=6;
 	void  Update  (){
 		timer -= Time.deltaTime;
